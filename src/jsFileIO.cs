@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityScript.Lang;
+[Serializable]
+public class jsFileIO : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public static string ReadFile(string file)
+	{
+		string result;
+		if (File.Exists(file))
+		{
+			StreamReader reader = File.OpenText(file);
+			string line = reader.ReadLine();
+			string contents = null;
+			// Each line is joined after a separator, so the result starts with " \n " and drops
+			// the first line read.
+			for (; line != null; contents = Boo.Lang.Runtime.RuntimeServices.op_Addition(contents, " \n "), contents = Boo.Lang.Runtime.RuntimeServices.op_Addition(contents, line))
+			{
+				line = reader.ReadLine();
+			}
+			reader.Close();
+			result = contents;
+		}
+		else
+		{
+			Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Error opening: ", file), " for reading."));
+			// A missing file gives null, not an empty string.
+			result = null;
+		}
+		return result;
+	}
+
+	public static void WriteFile(string file)
+	{
+		StreamWriter streamWriter = File.AppendText(file);
+		// Only three PlayerPrefs scores are summed; the entry is appended to the file.
+		int total = checked(PlayerPrefs.GetInt("score01") + PlayerPrefs.GetInt("score02") + PlayerPrefs.GetInt("score03"));
+		string scoreText = default(string);
+		// Single-digit totals get a leading zero so the column has two characters.
+		if (total.ToString().Length == 1)
+		{
+			scoreText = "0" + total.ToString();
+		}
+		else
+		{
+			scoreText = total.ToString();
+		}
+		streamWriter.WriteLine(scoreText + " \t" + PlayerPrefs.GetString("username") + "*");
+		streamWriter.Close();
+	}
+}
