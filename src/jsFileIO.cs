@@ -15,10 +15,10 @@ public class jsFileIO : MonoBehaviour
 		if (File.Exists(file))
 		{
 			StreamReader reader = File.OpenText(file);
-			string line = reader.ReadLine();
+			string line = string.Empty;
 			string contents = null;
-			// Each line is joined after a separator, so the result starts with " \n " and drops
-			// the first line read.
+			// Each line is read, then joined after a separator, so the result starts with " \n "
+			// and ends with one more separator for the final null.
 			for (; line != null; contents = Boo.Lang.Runtime.RuntimeServices.op_Addition(contents, " \n "), contents = Boo.Lang.Runtime.RuntimeServices.op_Addition(contents, line))
 			{
 				line = reader.ReadLine();
