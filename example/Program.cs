@@ -200,11 +200,11 @@ public static class Program
 
 	static void Hit(string tag, string otherTag)
 	{
-		GameObject first = GameObject.FindWithTag(tag);
-		GameObject other = GameObject.FindWithTag(otherTag);
+		GameObject first = Find(tag);
+		GameObject other = Find(otherTag);
 		if (first == null || other == null)
 		{
-			Console.WriteLine("no object tagged " + (first == null ? tag : otherTag) + " in the scene");
+			Console.WriteLine("no object tagged or named " + (first == null ? tag : otherTag) + " in the scene");
 			return;
 		}
 		foreach (MonoBehaviour script in first.components.OfType<MonoBehaviour>().ToList())
@@ -215,6 +215,14 @@ public static class Program
 		{
 			Send(script, "OnTriggerEnter", first.collider);
 		}
+	}
+
+	/// <summary>
+	/// The first object in the scene with the tag, else the first with that name.
+	/// </summary>
+	static GameObject Find(string tagOrName)
+	{
+		return GameObject.FindWithTag(tagOrName) ?? GameObject.scene.Find(go => go.name == tagOrName);
 	}
 
 	static void Show()
@@ -228,7 +236,7 @@ public static class Program
 			Vector3 position = go.transform.position;
 			Vector3 force = go.rigidbody.force;
 			Material material = go.renderer.material;
-			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} [{1}] x {2:0.##} y {3:0.##} angle {4:0.#} force ({5:0.#}, {6:0.#}) sounds {7}{8}", go.name, go.tag, position.x, position.y, go.transform.eulerAngles.z, force.x, force.y, go.audio.plays, material == null ? "" : " material " + material.name));
+			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} [{1}] x {2:0.##} y {3:0.##} angle z {4:0.#} (y {5:0.#}) force ({6:0.#}, {7:0.#}) sounds {8}{9}", go.name, go.tag, position.x, position.y, go.transform.eulerAngles.z, go.transform.eulerAngles.y, force.x, force.y, go.audio.plays, (go.rigidbody.useGravity ? " gravity" : "") + (material == null ? "" : " material " + material.name)));
 		}
 	}
 
