@@ -20,14 +20,22 @@ public static class Program
 	static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
 	/// <summary>
-	/// Each InvokeRepeating call: the script, its method, the game time it is due and the rate.
+	/// A method that InvokeRepeating named, or a waiting coroutine, due at a game time.
 	/// </summary>
-	static readonly List<Tuple<MonoBehaviour, MethodInfo, float, float>> repeating = new List<Tuple<MonoBehaviour, MethodInfo, float, float>>();
+	class Scheduled
+	{
+		public MonoBehaviour script;
 
-	/// <summary>
-	/// Each waiting coroutine: its object, the routine and the game time it resumes.
-	/// </summary>
-	static readonly List<Tuple<GameObject, IEnumerator, float>> coroutines = new List<Tuple<GameObject, IEnumerator, float>>();
+		public MethodInfo method;
+
+		public float rate;
+
+		public IEnumerator routine;
+
+		public float due;
+	}
+
+	static readonly List<Scheduled> scheduled = new List<Scheduled>();
 
 	public static void Main(string[] args)
 	{
@@ -109,32 +117,26 @@ public static class Program
 		}
 		foreach (Tuple<MonoBehaviour, string, float, float> call in MonoBehaviour.invoked)
 		{
-			repeating.Add(Tuple.Create(call.Item1, call.Item1.GetType().GetMethod(call.Item2), gameTime + call.Item3, call.Item4));
+			scheduled.Add(new Scheduled { script = call.Item1, method = call.Item1.GetType().GetMethod(call.Item2), due = gameTime + call.Item3, rate = call.Item4 });
 		}
 		MonoBehaviour.invoked.Clear();
 		Broadcast("Update");
 		Broadcast("FixedUpdate");
-		foreach (Tuple<MonoBehaviour, MethodInfo, float, float> call in repeating.ToList())
+		foreach (Scheduled call in scheduled.ToList())
 		{
-			if (!GameObject.scene.Contains(call.Item1.gameObject))
+			if (!GameObject.scene.Contains(call.script.gameObject))
 			{
-				repeating.Remove(call);
+				scheduled.Remove(call);
 			}
-			else if (call.Item3 <= gameTime)
+			else if (call.due <= gameTime && call.routine == null)
 			{
-				repeating[repeating.IndexOf(call)] = Tuple.Create(call.Item1, call.Item2, call.Item3 + call.Item4, call.Item4);
-				Invoke(call.Item1, call.Item2);
+				call.due += call.rate;
+				Invoke(call.script, call.method);
 			}
-		}
-		foreach (Tuple<GameObject, IEnumerator, float> routine in coroutines.ToList())
-		{
-			if (!GameObject.scene.Contains(routine.Item1) || routine.Item3 <= gameTime)
+			else if (call.due <= gameTime)
 			{
-				coroutines.Remove(routine);
-				if (GameObject.scene.Contains(routine.Item1))
-				{
-					Resume(routine.Item1, routine.Item2);
-				}
+				scheduled.Remove(call);
+				Resume(call.script, call.routine);
 			}
 		}
 		GUI.texts.Clear();
@@ -180,7 +182,7 @@ public static class Program
 			IEnumerator routine = method.Invoke(script, args) as IEnumerator;
 			if (routine != null)
 			{
-				Resume(script.gameObject, routine);
+				Resume(script, routine);
 			}
 		}
 		catch (TargetInvocationException e)
@@ -189,12 +191,12 @@ public static class Program
 		}
 	}
 
-	static void Resume(GameObject owner, IEnumerator routine)
+	static void Resume(MonoBehaviour script, IEnumerator routine)
 	{
 		if (routine.MoveNext())
 		{
 			WaitForSeconds wait = routine.Current as WaitForSeconds;
-			coroutines.Add(Tuple.Create(owner, routine, gameTime + (wait == null ? 0 : wait.seconds)));
+			scheduled.Add(new Scheduled { script = script, routine = routine, due = gameTime + (wait == null ? 0 : wait.seconds) });
 		}
 	}
 
@@ -250,8 +252,7 @@ public static class Program
 		}
 		GameObject.scene.Clear();
 		started.Clear();
-		repeating.Clear();
-		coroutines.Clear();
+		scheduled.Clear();
 		MonoBehaviour.invoked.Clear();
 		GameObject camera = Add("Main Camera", "MainCamera", 0, 0);
 		camera.transform.position = new Vector3(0, 0, -10);
