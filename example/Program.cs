@@ -209,13 +209,18 @@ public static class Program
 			Console.WriteLine("no object tagged or named " + (first == null ? tag : otherTag) + " in the scene");
 			return;
 		}
-		foreach (MonoBehaviour script in first.components.OfType<MonoBehaviour>().ToList())
+		Touch(first, other);
+		Touch(other, first);
+	}
+
+	/// <summary>
+	/// Each script of the object gets OnTriggerEnter with the other's collider.
+	/// </summary>
+	static void Touch(GameObject go, GameObject other)
+	{
+		foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToList())
 		{
 			Send(script, "OnTriggerEnter", other.collider);
-		}
-		foreach (MonoBehaviour script in other.components.OfType<MonoBehaviour>().ToList())
-		{
-			Send(script, "OnTriggerEnter", first.collider);
 		}
 	}
 
