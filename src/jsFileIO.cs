@@ -29,8 +29,8 @@ public class jsFileIO : MonoBehaviour
 		else
 		{
 			Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Error opening: ", file), " for reading."));
-			// A missing file gives null, not an empty string.
-			result = null;
+			// A missing file gives an empty string, so a first launch lists no entries.
+			result = string.Empty;
 		}
 		return result;
 	}

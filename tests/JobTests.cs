@@ -69,6 +69,11 @@ public class JobTests : SceneTest
 	[Fact]
 	public void OlderMenuShowsEveryEntryAndSaveAppendsTheUsersScore()
 	{
+		// The first launch has no file yet.
+		jsMainMenu first = MainCamera().AddComponent<jsMainMenu>();
+		first.Start();
+		Assert.Equal("", first.highscores);
+
 		File.WriteAllLines("test01.txt", new[] { "05 \tplayer01*", "03 \tplayer02*" });
 		jsMainMenu menu = MainCamera().AddComponent<jsMainMenu>();
 		menu.Start();
