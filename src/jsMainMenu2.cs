@@ -62,15 +62,15 @@ public class jsMainMenu2 : MonoBehaviour{
 		GUI.Label(new Rect(10, 90, 200, 25), "Surname");
 		lastname = GUI.TextArea(new Rect(200, 90, 100, 25), lastname, 8);
 		
-		// Once jsFileIO2 holds a username or first name, it replaces what was typed this frame.
-		// The surname is not overridden.
-		if (jsFileIO2.username != null){
+		// Once jsFileIO2 holds a username or first name, it fills that field when it is empty, so
+		// what is typed stays. The surname is not filled.
+		if (jsFileIO2.username != null && username.Length == 0){
 			try{
 				username = jsFileIO2.username;
 			}catch (System.Exception ){
 			}
 		}
-		if (jsFileIO2.firstname != null){
+		if (jsFileIO2.firstname != null && firstname.Length == 0){
 			try{
 				firstname = jsFileIO2.firstname;
 			}catch (System.Exception ){

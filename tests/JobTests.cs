@@ -35,6 +35,10 @@ public class JobTests : SceneTest
 		Assert.Contains("Level 4", texts);
 		Assert.Contains("Current Score: \t 3", texts);
 		Assert.Contains("Total: \t 10", texts);
+		// A signed-in name can still be changed.
+		GUI.typed["Username"] = "player02";
+		Draw(menu.OnGUI);
+		Assert.Equal("player02", jsFileIO2.username);
 
 		GUI.clicked = button;
 		Draw(menu.OnGUI);
