@@ -84,9 +84,9 @@ public class jsCamera02 : MonoBehaviour
 		GUI.skin = theme;
 		GUI.Label(new Rect(200, 10, 100, 20), "Time: ");
 		// The time label shows the remaining seconds as a whole number.
-		GUI.Label(new Rect(300, 10, 80, 20), Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityScript.Lang.UnityBuiltins.parseInt(timer).ToString(), " seconds"));
+		GUI.Label(new Rect(300, 10, 80, 20), UnityScript.Lang.UnityBuiltins.parseInt(timer).ToString() + " seconds");
 		GUI.Label(new Rect(200, 30, 100, 20), "Score: ");
-		GUI.Label(new Rect(300, 30, 80, 20), Boo.Lang.Runtime.RuntimeServices.op_Addition((object) score, string.Empty));
+		GUI.Label(new Rect(300, 30, 80, 20), score.ToString());
 		if (GUI.Button(new Rect(200, 60, 180, 20), "Main Menu"))
 		{
 			if (jsMainMenu2.SubLevelDifficulty == 1)

@@ -19,7 +19,7 @@ public class jsFileIO : MonoBehaviour
 			string contents = null;
 			// Each line is read, then joined after a separator, so the result starts with " \n "
 			// and ends with one more separator for the final null.
-			for (; line != null; contents = Boo.Lang.Runtime.RuntimeServices.op_Addition(contents, " \n "), contents = Boo.Lang.Runtime.RuntimeServices.op_Addition(contents, line))
+			for (; line != null; contents += " \n ", contents += line)
 			{
 				line = reader.ReadLine();
 			}
@@ -28,7 +28,7 @@ public class jsFileIO : MonoBehaviour
 		}
 		else
 		{
-			Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Error opening: ", file), " for reading."));
+			Debug.Log("Error opening: " + file + " for reading.");
 			// A missing file gives an empty string, so a first launch lists no entries.
 			result = string.Empty;
 		}

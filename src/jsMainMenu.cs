@@ -27,7 +27,7 @@ public class jsMainMenu : MonoBehaviour{
 		while (tempMoveNext4.MoveNext()) {
 			object tempIteratorStatementExpression = RuntimeServices.Coerce(tempMoveNext4.Current, typeof(string));
 			x = (string) tempIteratorStatementExpression;
-			highscores = RuntimeServices.op_Addition(highscores, x);
+			highscores += x;
 			UnityRuntimeServices.Update(tempMoveNext4, x);
 		}
 		u.Clear();
@@ -84,7 +84,7 @@ public class jsMainMenu : MonoBehaviour{
 				Application.LoadLevel(3);
 			}
 		}
-		GUI.TextArea(new Rect(300, 10, 300, 300), RuntimeServices.op_Addition("*** Highscores *** \n", highscores));
+		GUI.TextArea(new Rect(300, 10, 300, 300), "*** Highscores *** \n" + highscores);
 	}
 	
 	public virtual void Main(){

@@ -26,9 +26,9 @@ public class jsMainMenu2 : MonoBehaviour{
 		while (tempMoveNext2.MoveNext()) {
 			object tempIteratorStatementExpression = RuntimeServices.Coerce(tempMoveNext2.Current, typeof(string));
 			x = (string) tempIteratorStatementExpression;
-			highscores = RuntimeServices.op_Addition(highscores, x);
+			highscores += x;
 			UnityRuntimeServices.Update(tempMoveNext2, x);
-			highscores = RuntimeServices.op_Addition(highscores, "\n");
+			highscores += "\n";
 		}
 		u.Clear();
 		showLevels = false;
@@ -122,14 +122,14 @@ public class jsMainMenu2 : MonoBehaviour{
 				Application.LoadLevel(2);
 			}
 		}
-		GUI.TextArea(new Rect(500, 10, 300, 300), RuntimeServices.op_Addition("*** Highscores *** \n \n", highscores));
+		GUI.TextArea(new Rect(500, 10, 300, 300), "*** Highscores *** \n \n" + highscores);
 		if (showLevels == true){
 			string tempText = "Current Score: ";
-			GUI.TextArea(new Rect(200, 130, 200, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tempText, "\t "), jsFileIO2.score01));
-			GUI.TextArea(new Rect(200, 170, 200, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tempText, "\t "), jsFileIO2.score02));
-			GUI.TextArea(new Rect(200, 210, 200, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tempText, "\t "), jsFileIO2.score03));
-			GUI.TextArea(new Rect(200, 250, 200, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tempText, "\t "), jsFileIO2.score04));
-			GUI.TextArea(new Rect(200, 300, 200, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Total: ", "\t "), jsFileIO2.WorkoutScore()));
+			GUI.TextArea(new Rect(200, 130, 200, 20), tempText + "\t " + jsFileIO2.score01);
+			GUI.TextArea(new Rect(200, 170, 200, 20), tempText + "\t " + jsFileIO2.score02);
+			GUI.TextArea(new Rect(200, 210, 200, 20), tempText + "\t " + jsFileIO2.score03);
+			GUI.TextArea(new Rect(200, 250, 200, 20), tempText + "\t " + jsFileIO2.score04);
+			GUI.TextArea(new Rect(200, 300, 200, 20), "Total: \t " + jsFileIO2.WorkoutScore());
 		}
 	}
 	

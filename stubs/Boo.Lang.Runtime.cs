@@ -1,29 +1,11 @@
-// Small working replacement for the Boo runtime services the scripts call: string joining,
-// unboxing and type coercion.
+// Small working replacement for the Boo runtime services the scripts call: unboxing and
+// type coercion.
 using System;
 
 namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		/// <summary>
-		/// Joins the two as text; null reads as "".
-		/// </summary>
-		public static string op_Addition(string lhs, string rhs)
-		{
-			return string.Concat(lhs, rhs);
-		}
-
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return string.Concat(lhs, rhs);
-		}
-
-		public static string op_Addition(object lhs, string rhs)
-		{
-			return string.Concat(lhs, rhs);
-		}
-
 		public static int UnboxInt32(object value)
 		{
 			return Convert.ToInt32(value);
