@@ -17,20 +17,15 @@ public class jsMainMenu : MonoBehaviour{
 		highscores = jsFileIO.ReadFile("test01.txt");
 		// Entries in the file are separated by '*'; "*"[0] passes that single character to Split.
 		Array01 = highscores.Split("*"[0]);
-		UnityScript.Lang.Array u = new UnityScript.Lang.Array((System.Collections.IEnumerable) Array01);
+		UnityScript.Lang.Array entries = new UnityScript.Lang.Array((System.Collections.IEnumerable) Array01);
 		// Sorting and then reversing lists the entries from last to first in sort order.
-		u.Sort();
-		u.reverse();
+		entries.Sort();
+		entries.reverse();
 		
-		string x;
-		System.Collections.IEnumerator tempMoveNext4 = UnityRuntimeServices.GetEnumerator(u);
-		while (tempMoveNext4.MoveNext()) {
-			object tempIteratorStatementExpression = RuntimeServices.Coerce(tempMoveNext4.Current, typeof(string));
-			x = (string) tempIteratorStatementExpression;
-			highscores += x;
-			UnityRuntimeServices.Update(tempMoveNext4, x);
+		foreach (string entry in entries) {
+			highscores += entry;
 		}
-		u.Clear();
+		entries.Clear();
 	}
 	
 	public virtual void Update(){

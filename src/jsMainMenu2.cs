@@ -17,20 +17,15 @@ public class jsMainMenu2 : MonoBehaviour{
 	
 	public virtual void Start(){
 		// The entries are sorted and reversed, and each one is shown on its own line.
-		UnityScript.Lang.Array u = new UnityScript.Lang.Array((System.Collections.IEnumerable) jsFileIO2.ReadFile("test01.txt"));
-		u.Sort();
-		u.reverse();
+		UnityScript.Lang.Array entries = new UnityScript.Lang.Array((System.Collections.IEnumerable) jsFileIO2.ReadFile("test01.txt"));
+		entries.Sort();
+		entries.reverse();
 		
-		string x;
-		System.Collections.IEnumerator tempMoveNext2 = UnityRuntimeServices.GetEnumerator(u);
-		while (tempMoveNext2.MoveNext()) {
-			object tempIteratorStatementExpression = RuntimeServices.Coerce(tempMoveNext2.Current, typeof(string));
-			x = (string) tempIteratorStatementExpression;
-			highscores += x;
-			UnityRuntimeServices.Update(tempMoveNext2, x);
+		foreach (string entry in entries) {
+			highscores += entry;
 			highscores += "\n";
 		}
-		u.Clear();
+		entries.Clear();
 		showLevels = false;
 		// The jsFileIO2 fields are static, so names entered before a scene change are restored
 		// here.

@@ -1,5 +1,4 @@
-// Small working replacement for the Boo runtime services the scripts call: unboxing and
-// type coercion.
+// Small working replacement for the Boo runtime services the scripts call: unboxing.
 using System;
 
 namespace Boo.Lang.Runtime
@@ -9,18 +8,6 @@ namespace Boo.Lang.Runtime
 		public static int UnboxInt32(object value)
 		{
 			return Convert.ToInt32(value);
-		}
-
-		/// <summary>
-		/// Returns the value as it is when it already has the type (or is null), else converted.
-		/// </summary>
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value))
-			{
-				return value;
-			}
-			return Convert.ChangeType(value, toType);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Small working replacement for the UnityScript runtime parts the scripts call: the dynamic
-// Array, parseInt and the enumeration helpers of compiled for-in loops.
+// Array and parseInt.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -26,7 +26,6 @@ namespace UnityScript.Lang
 		public object this[int index]
 		{
 			get { return items[index]; }
-			set { items[index] = value; }
 		}
 
 		public void Push(params object[] values)
@@ -61,38 +60,7 @@ namespace UnityScript.Lang
 
 		public IEnumerator GetEnumerator()
 		{
-			return new Enumerator(this);
-		}
-
-		/// <summary>
-		/// Walks the array by index, so the loop variable can be written back.
-		/// </summary>
-		internal class Enumerator : IEnumerator
-		{
-			private readonly Array array;
-
-			private int index = -1;
-
-			internal Enumerator(Array array)
-			{
-				this.array = array;
-			}
-
-			public object Current
-			{
-				get { return array[index]; }
-				set { array[index] = value; }
-			}
-
-			public bool MoveNext()
-			{
-				return ++index < array.Count;
-			}
-
-			public void Reset()
-			{
-				index = -1;
-			}
+			return items.GetEnumerator();
 		}
 	}
 
@@ -101,26 +69,6 @@ namespace UnityScript.Lang
 		public static int parseInt(float value)
 		{
 			return (int) value;
-		}
-	}
-
-	public static class UnityRuntimeServices
-	{
-		public static IEnumerator GetEnumerator(object obj)
-		{
-			return ((IEnumerable) obj).GetEnumerator();
-		}
-
-		/// <summary>
-		/// Writes the loop variable back into the array being walked.
-		/// </summary>
-		public static void Update(IEnumerator e, object newValue)
-		{
-			Array.Enumerator arrayEnumerator = e as Array.Enumerator;
-			if (arrayEnumerator != null)
-			{
-				arrayEnumerator.Current = newValue;
-			}
 		}
 	}
 }
