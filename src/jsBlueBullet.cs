@@ -21,7 +21,7 @@ public class jsBlueBullet : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider otherObject)
 	{
-		Rigidbody rigidbody = default(Rigidbody);
+		Rigidbody rigidbody;
 		if (otherObject.gameObject.tag == "RedCannon")
 		{
 			// Each cannon or helicopter hit adds one to the shared blue score that Camera01

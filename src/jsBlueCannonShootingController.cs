@@ -26,7 +26,7 @@ public class jsBlueCannonShootingController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Rigidbody rigidbody = default(Rigidbody);
+		Rigidbody rigidbody;
 		if (Input.GetKey("space"))
 		{
 			// Holding space charges shot strength by seconds held; one second held gives 1 * 5000

@@ -82,7 +82,7 @@ public class jsCamera01 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		numberOfBullets = ((System.Array) GameObject.FindGameObjectsWithTag("GreenBullet")).Length;
+		numberOfBullets = GameObject.FindGameObjectsWithTag("GreenBullet").Length;
 		// Displayed and saved score is blue hits minus red hits and can be negative.
 		mainScore = checked(scoreBlue - scoreRed);
 		timer -= Time.deltaTime;

@@ -40,7 +40,7 @@ public class jsFileIO : MonoBehaviour
 		StreamWriter streamWriter = File.AppendText(file);
 		// Only three PlayerPrefs scores are summed; the entry is appended to the file.
 		int total = checked(PlayerPrefs.GetInt("score01") + PlayerPrefs.GetInt("score02") + PlayerPrefs.GetInt("score03"));
-		string scoreText = default(string);
+		string scoreText;
 		// Single-digit totals get a leading zero so the column has two characters.
 		if (total.ToString().Length == 1)
 		{

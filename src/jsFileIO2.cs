@@ -39,7 +39,7 @@ public class jsFileIO2 : MonoBehaviour
 			array1.Clear();
 			// The final null from ReadLine is pushed too, and the initial empty string is
 			// overwritten before pushing, so the array ends with a null entry.
-			for (; line != null; array1.push((object) line))
+			for (; line != null; array1.push(line))
 			{
 				line = streamReader.ReadLine();
 			}
@@ -61,7 +61,7 @@ public class jsFileIO2 : MonoBehaviour
 		File.Delete(file);
 		StreamWriter streamWriter = File.AppendText(file);
 		totalScore = checked(score01 + score02 + score03 + score04);
-		string scoreText = default(string);
+		string scoreText;
 		if (totalScore.ToString().Length == 1)
 		{
 			scoreText = "0" + totalScore.ToString();
@@ -82,7 +82,7 @@ public class jsFileIO2 : MonoBehaviour
 			}
 		}
 		// Entry format is score, username, first and last name joined by " - ".
-		array1.push((object) (scoreText + " - " + username + " - " + firstname + " - " + lastname));
+		array1.push(scoreText + " - " + username + " - " + firstname + " - " + lastname);
 
 		foreach (object item in array1)
 		{

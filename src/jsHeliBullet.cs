@@ -22,17 +22,13 @@ public class jsHeliBullet : MonoBehaviour{
 	public virtual IEnumerator OnTriggerEnter( Collider otherObject ){
 		if (otherObject.gameObject.tag == "MyCannon"){
 			jsCamera01.scoreRed = (jsCamera01.scoreRed + 10);
-			int i = 0;
-			if (i < 10) {
-				Rigidbody tempPlusOrMinus = (Rigidbody) UnityEngine.Object.Instantiate(
-					minus1, 
-					transform.position, 
-					transform.rotation);
-				tempPlusOrMinus.AddRelativeForce((Vector3.up * 500));
-				
-				yield return new WaitForSeconds(1);
-				i = (i + 1);
-			}
+			Rigidbody tempPlusOrMinus = (Rigidbody) UnityEngine.Object.Instantiate(
+				minus1, 
+				transform.position, 
+				transform.rotation);
+			tempPlusOrMinus.AddRelativeForce((Vector3.up * 500));
+			
+			yield return new WaitForSeconds(1);
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}

@@ -15,9 +15,9 @@ public class jsMainMenu : MonoBehaviour{
 		username = PlayerPrefs.GetString("username");
 		highscores = string.Empty;
 		highscores = jsFileIO.ReadFile("test01.txt");
-		// Entries in the file are separated by '*'; "*"[0] passes that single character to Split.
-		Array01 = highscores.Split("*"[0]);
-		UnityScript.Lang.Array entries = new UnityScript.Lang.Array((System.Collections.IEnumerable) Array01);
+		// Entries in the file are separated by '*'.
+		Array01 = highscores.Split('*');
+		UnityScript.Lang.Array entries = new UnityScript.Lang.Array(Array01);
 		// Sorting and then reversing lists the entries from last to first in sort order.
 		entries.Sort();
 		entries.reverse();

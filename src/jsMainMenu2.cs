@@ -17,7 +17,7 @@ public class jsMainMenu2 : MonoBehaviour{
 	
 	public virtual void Start(){
 		// The entries are sorted and reversed, and each one is shown on its own line.
-		UnityScript.Lang.Array entries = new UnityScript.Lang.Array((System.Collections.IEnumerable) jsFileIO2.ReadFile("test01.txt"));
+		UnityScript.Lang.Array entries = new UnityScript.Lang.Array(jsFileIO2.ReadFile("test01.txt"));
 		entries.Sort();
 		entries.reverse();
 		

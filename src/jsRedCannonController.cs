@@ -15,7 +15,7 @@ public class jsRedCannonController : MonoBehaviour{
 		moveSpeed = UnityEngine.Random.Range(5, 10);
 		moveSpeed = (moveSpeed * jsMainMenu2.SubLevelDifficulty);	// increase difficulty for the sub levels
 		moveDirBool = true;
-		dividerGameObject = (GameObject) GameObject.FindWithTag("Divider");
+		dividerGameObject = GameObject.FindWithTag("Divider");
 		dividerXPos = (int) (dividerGameObject.transform.position.x);
 		
 	}

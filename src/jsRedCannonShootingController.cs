@@ -37,8 +37,7 @@ public class jsRedCannonShootingController : MonoBehaviour{
 		if (firstRandom == secondRandom){
 			// Gives 1 or 2, so the launch force is 500 or 1000.
 			amountOfForce = UnityEngine.Random.Range(1, 3);
-			Rigidbody tempCannonBall = null;
-			tempCannonBall = (Rigidbody) UnityEngine.Object.Instantiate(cannonball, transform.position, transform.rotation);
+			Rigidbody tempCannonBall = (Rigidbody) UnityEngine.Object.Instantiate(cannonball, transform.position, transform.rotation);
 			tempCannonBall.AddRelativeForce((Vector3.up * (amountOfForce * 500)));
 			
 			audio.Play(44100);
