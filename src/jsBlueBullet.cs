@@ -21,21 +21,21 @@ public class jsBlueBullet : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider otherObject)
 	{
-		Rigidbody rigidbody;
+		Rigidbody tempPlusOrMinus;
 		if (otherObject.gameObject.tag == "RedCannon")
 		{
 			// Each cannon or helicopter hit adds one to the shared blue score that Camera01
 			// subtracts red from.
 			jsCamera01.scoreBlue = checked(jsCamera01.scoreBlue + 1);
-			rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(plus1, transform.position, transform.rotation);
-			rigidbody.AddRelativeForce(Vector3.up * 500);
+			tempPlusOrMinus = (Rigidbody) UnityEngine.Object.Instantiate(plus1, transform.position, transform.rotation);
+			tempPlusOrMinus.AddRelativeForce(Vector3.up * 500);
 			UnityEngine.Object.Destroy(gameObject);
 		}
 		if (otherObject.gameObject.tag == "Heli")
 		{
 			jsCamera01.scoreBlue = checked(jsCamera01.scoreBlue + 1);
-			rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(plus1, transform.position, transform.rotation);
-			rigidbody.AddRelativeForce(Vector3.up * 500);
+			tempPlusOrMinus = (Rigidbody) UnityEngine.Object.Instantiate(plus1, transform.position, transform.rotation);
+			tempPlusOrMinus.AddRelativeForce(Vector3.up * 500);
 			UnityEngine.Object.Destroy(gameObject);
 		}
 		if (otherObject.gameObject.tag == "Divider")

@@ -26,7 +26,7 @@ public class jsBlueCannonShootingController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Rigidbody rigidbody;
+		Rigidbody tempCannonBall;
 		if (Input.GetKey("space"))
 		{
 			// Holding space charges shot strength by seconds held; one second held gives 1 * 5000
@@ -40,13 +40,13 @@ public class jsBlueCannonShootingController : MonoBehaviour
 			{
 				if (bigCannonballMode)
 				{
-					rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(bigCannonball, transform.position, transform.rotation);
-					rigidbody.AddRelativeForce(Vector3.up * (amountOfForce * force));
+					tempCannonBall = (Rigidbody) UnityEngine.Object.Instantiate(bigCannonball, transform.position, transform.rotation);
+					tempCannonBall.AddRelativeForce(Vector3.up * (amountOfForce * force));
 				}
 				else
 				{
-					rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(cannonball, transform.position, transform.rotation);
-					rigidbody.AddRelativeForce(Vector3.up * (amountOfForce * force));
+					tempCannonBall = (Rigidbody) UnityEngine.Object.Instantiate(cannonball, transform.position, transform.rotation);
+					tempCannonBall.AddRelativeForce(Vector3.up * (amountOfForce * force));
 				}
 				// Playback is delayed by 44100 samples, one second at 44.1 kHz.
 				audio.Play(44100ul);
