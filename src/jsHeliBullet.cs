@@ -32,7 +32,4 @@ public class jsHeliBullet : MonoBehaviour{
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -81,7 +81,4 @@ public class jsMainMenu : MonoBehaviour{
 		}
 		GUI.TextArea(new Rect(300, 10, 300, 300), "*** Highscores *** \n" + highscores);
 	}
-	
-	public virtual void Main(){
-	}
 }

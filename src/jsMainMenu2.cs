@@ -127,7 +127,4 @@ public class jsMainMenu2 : MonoBehaviour{
 			GUI.TextArea(new Rect(200, 300, 200, 20), "Total: \t " + jsFileIO2.WorkoutScore());
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -16,7 +16,4 @@ public class jsPlusAndMinus : MonoBehaviour{
 	public virtual void OnBecameInvisible(){
 		UnityEngine.Object.Destroy(gameObject);
 	}
-	
-	public virtual void Main(){
-	}
 }

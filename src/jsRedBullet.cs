@@ -28,7 +28,4 @@ public class jsRedBullet : MonoBehaviour{
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -37,7 +37,4 @@ public class jsRedCannonController : MonoBehaviour{
 			transform.Translate(Vector3.right * UnityEngine.Time.deltaTime * moveSpeed);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -36,7 +36,4 @@ public class jsRedCannonPivotController : MonoBehaviour{
 	
 	public virtual void OnGUI(){
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -43,7 +43,4 @@ public class jsRedCannonShootingController : MonoBehaviour{
 			audio.Play(44100);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -22,7 +22,4 @@ public class jsScores : MonoBehaviour{
 	
 	public static void LoadScores(){
 	}
-	
-	public virtual void Main(){
-	}
 }

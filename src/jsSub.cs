@@ -53,7 +53,4 @@ public class jsSub : MonoBehaviour{
 			 tempPlusOrMinus.AddRelativeForce((Vector3.up * 500));
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

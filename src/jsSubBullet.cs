@@ -55,7 +55,4 @@ public class jsSubBullet : MonoBehaviour{
 			 UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -22,7 +22,4 @@ public class jsSubShootingController : MonoBehaviour{
 			tempSubBullet.AddRelativeForce((Vector3.up * (amountOfForce * 10)));
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

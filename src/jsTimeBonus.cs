@@ -32,7 +32,4 @@ public class jsTimeBonus : MonoBehaviour{
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -23,7 +23,4 @@ public class jsWaterBomb : MonoBehaviour{
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }

@@ -24,7 +24,4 @@ public class jsWaterBomb2 : MonoBehaviour{
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main(){
-	}
 }
